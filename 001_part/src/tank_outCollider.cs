@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class tank_outCollider : MonoBehaviour {
+	
+	// Use this for initialization
+	void  Start () {}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	
+	
+	}
+	
+	    void OnTriggerEnter2D(Collider2D Coll)
+    {
+	 if(Coll.gameObject.name == "heli_01"){
+		 Tank.is_tank_fire = true;
+		 }
+		
+    }
+	
+	    void OnTriggerStay2D(Collider2D Coll)
+    {
+	 if(Coll.gameObject.name == "heli_01"){
+		 Tank.is_tank_fire = true;
+		 }
+		
+    }
+	
+}
