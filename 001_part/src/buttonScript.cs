@@ -180,7 +180,7 @@ Application.LoadLevel(9);
 				  if(btn_type == "bombButton")
 				{
 			
-			GameObject clone = Instantiate(Resources.Load("   bomb")) as GameObject ;
+			GameObject clone = Instantiate(Resources.Load("bomb")) as GameObject ;
 				clone.transform.position = HeloCopter.transform.position;
 			clone.rigidbody2D.velocity = new Vector2(HeloCopter.rigidbody2D.velocity.x * 2, -20) ;
 				clone = null;
