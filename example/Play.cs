@@ -97,13 +97,11 @@ public static class Play
 		turret.AddComponent<machine_gun_collider>();
 		turret.AddComponent<BoxCollider2D>().isTrigger = true;
 
-		level2_vertical_movment lift = Place("lift", -14, 0).AddComponent<level2_vertical_movment>();
-		lift.endY = 3;
+		Place("lift", -14, 0).AddComponent<level2_vertical_movment>().endY = 3;
 		Place("slider", 0, -7).AddComponent<level3_moving_obj>().endPos = 4;
 		Place("back_box", -2, -8).AddComponent<level5_back_box>();
 		Place("mover", 0, -9).AddComponent<level5_mov_obj>();
-		nonBreakable_moving_box pillar = Place("pillar", -16, 0).AddComponent<nonBreakable_moving_box>();
-		pillar.endY = 3;
+		Place("pillar", -16, 0).AddComponent<nonBreakable_moving_box>().endY = 3;
 
 		Place("pass_box", -20, -12).AddComponent<box_not_colliding_themselves>();
 		GameObject box2 = Place("box2", -22, -12);

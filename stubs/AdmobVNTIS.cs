@@ -2,7 +2,6 @@
  * Stand-in for the AdmobVNTIS ad plugin, not the plugin itself: it shows no ads and prints what it
  * was asked.
  */
-using System;
 using System.Linq;
 using UnityEngine;
 
