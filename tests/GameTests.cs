@@ -288,6 +288,7 @@ public class GameTests
 		Assert.DoesNotContain("success_dialog", Do("touch bombButton", "hit tank1 bomb(Clone)"));
 		Assert.Contains("spawn success_dialog(Clone)", Do("frames 1"));
 		Assert.Equal(0, Time.timeScale);
+		Assert.DoesNotContain("success_dialog", Do("frames 1"));
 	}
 
 	[Fact]
@@ -317,6 +318,8 @@ public class GameTests
 		Assert.False(GameObject.Find("box2").GetComponent<Collider2D>().isTrigger);
 		Do("hit pass_box side_collider");
 		Assert.False(GameObject.Find("side_collider").GetComponent<Collider2D>().isTrigger);
+		Do("leave pass_box gun");
+		Assert.True(GameObject.Find("gun").GetComponent<Collider2D>().isTrigger);
 	}
 
 	[Fact]

@@ -32,9 +32,11 @@ public class box_not_colliding_themselves : MonoBehaviour {
 	}
 	void OnTriggerExit2D(Collider2D coll)
 	{
-		// This runs for any collider that leaves, not only tagged boxes.
-		BoxCollider2D newbox =coll.gameObject.GetComponent<BoxCollider2D>();
-		newbox.isTrigger = false;
+		if (coll.gameObject.tag == "movable_box2") 
+		{
+			BoxCollider2D newbox =coll.gameObject.GetComponent<BoxCollider2D>();
+			newbox.isTrigger = false;
+		}
 		
 	}
 	

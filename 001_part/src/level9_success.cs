@@ -1,6 +1,6 @@
 /*
- * Each frame, once no object named tank1 remains, spawns the success dialog, freezes time and
- * stops the engine loop.
+ * Once no object named tank1 remains, spawns the success dialog, freezes time, stops the engine
+ * loop and removes itself, so this happens once.
  */
 using UnityEngine;
 
@@ -21,6 +21,7 @@ public class level9_success : MonoBehaviour {
 			Instantiate(Resources.Load("success_dialog"));
 			Time.timeScale = 0;
 			ExitGame.Heli_Sound.Stop();
+			Destroy(this);
 		}
 	}
 }
