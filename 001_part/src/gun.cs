@@ -61,7 +61,7 @@ public class gun : MonoBehaviour {
 				Debug.Log("Time started");
 				// Speed 5 along the aim angle; for example, 90° gives roughly (0, 5).
 				machine_bomb.rigidbody2D.velocity = new Vector2((5 * Mathf.Cos(Mathf.Deg2Rad * (targetAngle))),(5 * Mathf.Sin(Mathf.Deg2Rad * (targetAngle))));
-				time = Time.time + 2f;
+				time = Time.time + interval;
 				is_machin_fire = false;
 
 				BombSound.Play();
