@@ -112,7 +112,6 @@ private AdmobVNTIS_Interstitial interstitial;
 				  if(btn_type == "Start_button")
 				  {
 		        Application.LoadLevel("level_selection");
-					int currentlevels = Application.loadedLevel;
 				  }
 					 else 	if(btn_type == "level_btn1")
 			{
