@@ -4,7 +4,7 @@ using System.Collections;
 public class BombFire : MonoBehaviour {
 	public GameObject posi;
 	public GameObject bombObj;
-	private AudioSource Heli_Sound;
+	private AudioSource BombFireSound;
 	GameObject HeloCopter;
 	float asd;
 	public int Rotation;
@@ -14,10 +14,10 @@ public class BombFire : MonoBehaviour {
 	{
 		HeloCopter = GameObject.Find("heli_01");
 
-		Heli_Sound = gameObject.AddComponent<AudioSource>();
-		Heli_Sound.clip = Resources.Load("bomb_fire") as AudioClip;
-		Heli_Sound.volume = 1;
-		Heli_Sound.loop = false;
+		BombFireSound = gameObject.AddComponent<AudioSource>();
+		BombFireSound.clip = Resources.Load("bomb_fire") as AudioClip;
+		BombFireSound.volume = 1;
+		BombFireSound.loop = false;
 	}
 	void Update () {
 		if (Input.touchCount > 0)
@@ -50,7 +50,7 @@ public class BombFire : MonoBehaviour {
 								newObject.rigidbody2D.AddForce(new Vector2 (HeloCopter.rigidbody2D.velocity.x *velocity, -4));
 							}
 
-							Heli_Sound.Play();
+							BombFireSound.Play();
 						}
 					}
 
