@@ -1,7 +1,7 @@
 /*
  * Counts hits on the helicopter and grows its smoke until it is destroyed. Trigger hits from
- * machine-gun and tank bombs, and any solid collision, all raise one shared counter, num. At set
- * counts the particle size grows. At the last count the sprite is swapped, time is frozen, the
+ * machine-gun and tank bombs, and any solid collision, all raise one shared counter, hitCount. At
+ * set counts the particle size grows. At the last count the sprite is swapped, time is frozen, the
  * engine loop stops and the static isHelicopterDestroy flag is raised so Explosion plays the
  * blast. A coroutine then shows the interstitial ad and the game-over dialog.
  */
@@ -16,7 +16,7 @@ public class expolide : MonoBehaviour {
 	/// <summary>
 	/// Hit count, starting at 0; only bomb triggers and collisions increase it.
 	/// </summary>
-	private int num;
+	private int hitCount;
 	public static bool isHelicopterDestroy = false;
 	
 	AdmobVNTIS_Interstitial interstitialObject;
@@ -61,27 +61,27 @@ public class expolide : MonoBehaviour {
 		    || Coll.gameObject.name == "tankbombr(Clone)") 
 		{
 
-			// The checks run before the increment. Smoke therefore starts on the third hit (num
-			// 2), and the final stage runs on the eighteenth hit (num 17). Later hits only replay
-			// the collide sound.
-			if(num == 2)
+			// The checks run before the increment. Smoke therefore starts on the third hit
+			// (hitCount 2), and the final stage runs on the eighteenth hit (hitCount 17). Later hits
+			// only replay the collide sound.
+			if(hitCount == 2)
 			{
 				myParticles.startSize =0.3f;
 				myParticles.enableEmission = true;
 			}
-			else if(num == 7)
+			else if(hitCount == 7)
 			{
 				myParticles.startSize =0.9f;
 			}
-			else if(num == 12)
+			else if(hitCount == 12)
 			{
 				myParticles.startSize =1.2f;
 			}
-			else if(num == 15)
+			else if(hitCount == 15)
 			{
 				myParticles.startSize =2f;
 			}
-			else if(num == 17)
+			else if(hitCount == 17)
 			{
 				myParticles.startSize =2.5f;
 				Destroy(gameObject.GetComponent<Animator>()); 
@@ -97,7 +97,7 @@ public class expolide : MonoBehaviour {
 				myParticles.enableEmission = false;
 			}
 
-				num++;
+				hitCount++;
 			HeliCollideSound.Play();
 
 		}
@@ -113,24 +113,24 @@ public class expolide : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D collision)
 	{	
-		if(num == 2)
+		if(hitCount == 2)
 		{
 			myParticles.startSize =0.3f;
 			myParticles.enableEmission = true;
 		}
-		else if(num == 7)
+		else if(hitCount == 7)
 		{
 			myParticles.startSize =0.9f;
 		}
-		else if(num == 12)
+		else if(hitCount == 12)
 		{
 			myParticles.startSize =1.2f;
 		}
-		else if(num == 15)
+		else if(hitCount == 15)
 		{
 			myParticles.startSize =2f;
 		}
-		else if(num == 17)
+		else if(hitCount == 17)
 		{
 			myParticles.startSize =2.5f;
 			Destroy(gameObject.GetComponent<Animator>()); 
@@ -142,7 +142,7 @@ public class expolide : MonoBehaviour {
 			myParticles.enableEmission = false;
 		}
 		
-		num++;
+		hitCount++;
 		
 		HeliCollideSound.Play();
 		Debug.Log("Machine Bomb colliding with Helicopter CollisionEnter");
